@@ -1,0 +1,28 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+
+namespace ExternePruefformeln
+{
+    //
+    //  Stands in for the COM host, which is not on Linux: creates CPruefformeln and calls its
+    //  functions late-bound by name, each name followed on the command line by its arguments.
+    //
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            object pf = new CPruefformeln();
+            Type typ = pf.GetType();
+            for (int i = 0; i < args.Length; )
+            {
+                string name = args[i++];
+                int n = typ.GetMethod(name).GetParameters().Length;
+                object[] werte = args.Skip(i).Take(n).Select(a => (object)double.Parse(a, CultureInfo.InvariantCulture)).ToArray();
+                i += n;
+                Console.WriteLine(name + " = " + typ.InvokeMember(name, BindingFlags.InvokeMethod, null, pf, werte));
+            }
+        }
+    }
+}
