@@ -52,10 +52,7 @@ namespace ExternePruefformeln
             // Koeff[0] is the constant term.
             for (i = 0; i <= 5; i++)
             {
-                double t = Math.Pow(Temperatur, i);
-                double K = Koeff[i];
-                double d = K * t;
-                Dichte = Dichte + d;
+                Dichte = Dichte + Koeff[i] * Math.Pow(Temperatur, i);
             }
             // The sum of six terms is divided by (1 + K6·T). At T = 0 only the constant term
             // survives, so the result is 999.83952 kg/m³.
