@@ -14,20 +14,17 @@ namespace ExternePruefformeln
     {
         public string GetName()
         {
-            System.Reflection.Assembly m = System.Reflection.Assembly.GetExecutingAssembly();
-            return m.GetName().Name;
+            return System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
         }
 
         public string GetVersion()
         {
-            System.Reflection.Assembly m = System.Reflection.Assembly.GetExecutingAssembly();
-            return m.GetName().Version.ToString();
+            return System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
         }
 
         public string GetLocation()
         {
-            System.Reflection.Assembly m = System.Reflection.Assembly.GetExecutingAssembly();
-            return m.Location;
+            return System.Reflection.Assembly.GetExecutingAssembly().Location;
         }
 
         #region Dichte_Von_Wasser_in_kg_pro_m3 FUNCTION
