@@ -18,10 +18,11 @@ namespace ExternePruefformeln
             for (int i = 0; i < args.Length; )
             {
                 string name = args[i++];
-                int n = typ.GetMethod(name).GetParameters().Length;
+                MethodInfo methode = typ.GetMethod(name);
+                int n = methode.GetParameters().Length;
                 object[] werte = args.Skip(i).Take(n).Select(a => (object)double.Parse(a, CultureInfo.InvariantCulture)).ToArray();
                 i += n;
-                Console.WriteLine(name + " = " + typ.InvokeMember(name, BindingFlags.InvokeMethod, null, pf, werte));
+                Console.WriteLine(name + " = " + methode.Invoke(pf, werte));
             }
         }
     }
